@@ -1,0 +1,15 @@
+/// <summary>
+/// リアルタイムマルチプレイヤーの 参加者用enum
+/// </summary>
+public enum GP_RTM_ParticipantStatus {
+	/// <summary>
+	/// Zero is not-yet-invited, the default for a fresh value.
+	/// </summary>
+	STATUS_NOT_INVITED_YET = 0,
+	STATUS_INVITED = 1,
+	STATUS_JOINED = 2,
+	STATUS_DECLINED = 3,
+	STATUS_LEFT = 4,
+	STATUS_FINISHED = 5,
+	STATUS_UNRESPONSIVE = 6
+}

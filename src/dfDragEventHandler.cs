@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Event signature for dfDragEvent handlers
+/// </summary>
+[dfEventCategory("Drag and Drop")]
+public delegate void DragEventHandler( dfControl control, dfDragEventArgs dragEvent );

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Event signature for focus event handlers
+/// </summary>
+[dfEventCategory("Focus")]
+public delegate void FocusEventHandler( dfControl control, dfFocusEventArgs args );
