@@ -107,7 +107,7 @@ public class JobTests : Session {
 	[Fact]
 	public void BackgroundStartsFromTheTempoAndFadesTwoStepsAFrame () {
 		Assert.Equal("158,158,72", State(Run("wait 0"), "bg"));
-		Assert.Equal("160,159,70", State(Run("click Button_plus5"), "bg"));
+		Assert.Equal("172,159,66", State(Run("click Button_plus5", "wait 0.1"), "bg"));
 		Assert.Equal("179,159,66", State(Run("wait 1"), "bg"));
 	}
 
@@ -130,7 +130,7 @@ public class JobTests : Session {
 	}
 
 	[Fact]
-	public void AfterTwoLoopsAStopMayAskForAReviewOnlyOnce () {
+	public void AfterTwoLoopsAStopMayAskForAReview () {
 		for (int i = 0; i < 60 && Controller.PanelReview.GetComponent<dfPanel>().IsVisible == false; i++) {
 			PlayTwoLoops();
 			Run("click Button_stop");

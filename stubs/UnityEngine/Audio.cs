@@ -19,10 +19,10 @@ namespace UnityEngine {
 		public bool loop;
 		public bool mute;
 		public float volume = 1f;
-		public bool isPlaying { get; private set; }
+		bool playing;
 
 		public void Play () {
-			isPlaying = clip != null;
+			playing = clip != null;
 			Speaker("play", clip);
 		}
 
@@ -31,8 +31,8 @@ namespace UnityEngine {
 		}
 
 		public void Stop () {
-			if (isPlaying) {
-				isPlaying = false;
+			if (playing) {
+				playing = false;
 				Speaker("stop", clip);
 			}
 		}

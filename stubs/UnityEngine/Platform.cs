@@ -24,12 +24,10 @@ namespace UnityEngine {
 	}
 
 	public enum KeyCode {
-		None = 0,
 		Escape = 27,
 	}
 
 	public enum CameraClearFlags {
-		Skybox = 1,
 		SolidColor = 2,
 	}
 
