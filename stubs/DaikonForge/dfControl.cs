@@ -31,10 +31,6 @@ public static class dfInputManager {
 		if (!control.IsVisible || !control.gameObject.activeSelf) {
 			return;
 		}
-		foreach (Component c in control.gameObject.components.ToArray()) {
-			if (c is MonoBehaviour) {
-				Engine.Call(c, eventName, control, new dfMouseEventArgs());
-			}
-		}
+		control.gameObject.Send(eventName, control, new dfMouseEventArgs());
 	}
 }

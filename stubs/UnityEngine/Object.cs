@@ -148,17 +148,20 @@ namespace UnityEngine {
 		}
 
 		public void SendMessage (string methodName) {
-			foreach (Component c in components.ToArray()) {
-				if (c is MonoBehaviour) {
-					Engine.Call(c, methodName);
-				}
-			}
+			Send(methodName);
 		}
 
 		public void SendMessage (string methodName, object value) {
+			Send(methodName, value);
+		}
+
+		/// <summary>
+		/// Calls the method of that name on each behaviour of the object, with these arguments.
+		/// </summary>
+		internal void Send (string methodName, params object[] args) {
 			foreach (Component c in components.ToArray()) {
 				if (c is MonoBehaviour) {
-					Engine.Call(c, methodName, value);
+					Engine.Call(c, methodName, args);
 				}
 			}
 		}
