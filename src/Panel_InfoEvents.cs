@@ -187,6 +187,7 @@ public class Panel_InfoEvents : MonoBehaviour
 			{
 				// Already hidden, so only the opacity is reset and nothing animates.
 				menu.Opacity = 0f;
+				busy = false;
 			}
 
 		}

@@ -120,6 +120,9 @@ public class JobTests : Session {
 		Assert.Equal("Info_en", State(shown, "lang"));
 		Assert.Equal("1.00", State(Run("wait 0.1"), "info"));
 		Assert.Equal("hidden", State(Run("click Button_infoBack", "wait 0.2"), "info"));
+		// A flag that says visible over a hidden panel must not leave later clicks dropped.
+		GameObject.Find("Panel_info").GetComponent<Panel_InfoEvents>().isVisible = true;
+		Assert.Equal("1.00", State(Run("click Button_infoBack", "click Button_info", "wait 0.3"), "info"));
 
 		CultureInfo.CurrentUICulture = new CultureInfo("ja-JP");
 		Program.Start();
