@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Xml.XPath;
-using System.Linq;
 
 /// <summary>
 /// Opens the store page of a companion app, picking the store from the OS string and the listing

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Xml.XPath;
 
 /// <summary>
 /// Turns a vertical drag into BPM steps, measured in percent of screen height.

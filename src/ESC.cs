@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Xml.XPath;
 
 /// <summary>
 /// Quits on Android when the Escape key, the back button, is held down.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Xml.XPath;
 
 /// <summary>
 /// Swings the needle: it rises to 45 degrees, starts ticking, then swings; after stopping it
