@@ -390,7 +390,7 @@ public class MetronomeController : MonoBehaviour {
 			break;
 		}
 		
-		// A BPM is taken only once all four slots hold a time. It uses the two latest taps,
+		// A BPM is taken only once all four slots hold a time. It uses the two oldest taps,
 		// negated because the older one is subtracted first. Taps 0.5 s apart give 60/(-0.5)*-1 =
 		// 120.
 		if(tap1 != 0 && tap2 != 0 && tap3 != 0 && tap4 != 0){
